@@ -261,7 +261,7 @@ namespace TaskTrayTrac
             this.checkAutoRun.Location = new System.Drawing.Point(14, 356);
             this.checkAutoRun.Name = "checkAutoRun";
             this.checkAutoRun.TabIndex = 2;
-            this.checkAutoRun.Text = "Windows の起動時に実行する(&R)";
+            this.checkAutoRun.Text = "Windows の起動時に実行する(&B)";
             this.checkAutoRun.UseVisualStyleBackColor = true;
             // 
             // buttonOK

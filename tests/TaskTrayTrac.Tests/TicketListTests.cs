@@ -70,6 +70,7 @@ namespace TaskTrayTrac.Tests
             Ticket created = new Ticket(Ticket.Query("summary=新しいチケット").Single());
             Assert.Equal("bob", created.Owner);
             Assert.Equal("alice", created["reporter"]);
+            Assert.Equal("defect", created.Type);
         }
 
         [Fact]

@@ -77,7 +77,13 @@ namespace BTS.Trac
         /// </summary>
         public void Create()
         {
-            ID = (int)Trac.Call("ticket.create", Summary, Description, Fields);
+            // 空のフィールドはサーバーの既定値にする
+            Dictionary<string, string> attributes = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, string> field in Fields)
+            {
+                if (field.Value != "") attributes[field.Key] = field.Value;
+            }
+            ID = (int)Trac.Call("ticket.create", Summary, Description, attributes);
         }
 
         /// <summary>
