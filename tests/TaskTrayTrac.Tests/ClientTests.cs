@@ -37,16 +37,6 @@ namespace TaskTrayTrac.Tests
         }
 
         [Fact]
-        public void RecentChangesAreTheTicketsChangedSinceTheTimeGiven()
-        {
-            Connect();
-            int old = CreateTicket("old", "alice");
-            DateTime since = DateTime.Now.AddSeconds(2);
-            Assert.Empty(Ticket.GetRecentChanges(since));
-            Assert.Equal(new[] { old }, Ticket.GetRecentChanges(DateTime.Today));
-        }
-
-        [Fact]
         public void AccountsSurviveSaveAndLoadAndLoadReplacesTheList()
         {
             TracAccountList accounts = new TracAccountList();

@@ -26,7 +26,7 @@ namespace BTS.Trac
         /// <param name="user">ユーザー名</param>
         /// <param name="password">パスワード</param>
         /// <param name="method">メソッド名</param>
-        /// <param name="args">引数 (int, bool, string, DateTime, IDictionary)</param>
+        /// <param name="args">引数 (int, string, DateTime, IDictionary)</param>
         /// <returns>戻り値 (int, bool, string, double, DateTime, byte[], object[], Dictionary)</returns>
         public static object Call(string url, string user, string password, string method, params object[] args)
         {
@@ -84,10 +84,6 @@ namespace BTS.Trac
             if (arg is int)
             {
                 XmlHelper.AppendChild(xml, xmlValue, "int", arg.ToString());
-            }
-            else if (arg is bool)
-            {
-                XmlHelper.AppendChild(xml, xmlValue, "boolean", (bool)arg ? "1" : "0");
             }
             else if (arg is DateTime)
             {
