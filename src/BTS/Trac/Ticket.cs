@@ -112,7 +112,7 @@ namespace BTS.Trac
         /// <param name="since">時刻</param>
         public static int[] GetRecentChanges(DateTime since)
         {
-            return ToIDs(Trac.Call("ticket.getRecentChanges", since.ToUniversalTime()));
+            return ToIDs(Trac.Call("ticket.getRecentChanges", since));
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace BTS.Trac
             Url = url.TrimEnd('/');
             UserName = user;
             Password = password;
-            IsConnected = TryConnect(url, user, password);
+            IsConnected = TryConnect(Url, user, password);
         }
 
         /// <summary>
