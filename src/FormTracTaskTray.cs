@@ -86,6 +86,7 @@ namespace TaskTrayTrac
         #region チケットの更新
 
         private Thread TicketUpdateThread;
+        private readonly object TicketUpdateLock = new object();
         private delegate void TicketAlartProc( int[] ChangedTicketIDs );
         private delegate void UpdateTickeViewProc( List<Ticket> Tikets, TaskTrayTracOption Option );
         private TicketAlartProc TicketAlart;
@@ -98,8 +99,8 @@ namespace TaskTrayTrac
         public void StartUpdateTicket()
         {
 
-            // Each call starts a new thread with no check for one still running. The timer, the
-            // update menu item, ticket creation and the list window can all trigger it.
+            // Each call starts a new thread. The timer, the update menu item, ticket creation and
+            // the list window can all trigger it; UpdateTicket lets the threads run one at a time.
             TicketUpdateThread = new Thread( new ThreadStart( this.UpdateTicket ) );
             TicketUpdateThread.Start();
         }
@@ -108,8 +109,10 @@ namespace TaskTrayTrac
         private bool IsMenuShown = false;
         private void UpdateTicket()
         {
+            lock( TicketUpdateLock )
             try
             {
+                DateTime updateTime = DateTime.Now.ToUniversalTime();
                 int[] ids = Ticket.GetRecentChanges( Option.TicketUpdate.PrevUpdateTime );
                 Trace.WriteLine( ids.Length + "  " + Option.TicketUpdate.PrevUpdateTime.ToUniversalTime().ToString() );
                 // UpdateTicket runs on a worker thread, and TicketUpdateAlart changes the menu and
@@ -117,9 +120,10 @@ namespace TaskTrayTrac
                 // control, and it waits for the call to finish.
                 Notifier.Invoke( TicketAlart, new object[] { ids } );
 
-                // The next poll asks for changes since this moment. The time is stored in UTC and
-                // written to the option file on save, so it persists across restarts.
-                Option.TicketUpdate.PrevUpdateTime = DateTime.Now.ToUniversalTime();
+                // The next poll asks for changes since this poll began, so a change made while it
+                // ran is reported next time. The time is stored in UTC and written to the option
+                // file on save, so it persists across restarts.
+                Option.TicketUpdate.PrevUpdateTime = updateTime;
                 int[] tikctIDs = Ticket.Query( Option.TicketUpdate.Query );
 
                 List<Ticket> tikcts = new List<Ticket>( tikctIDs.Length );
@@ -182,6 +186,8 @@ namespace TaskTrayTrac
             catch( Exception ex )
             {
                 Trace.WriteLine( ex.Message );
+                // UpdateTicket shows the error and keeps the changes for the next poll.
+                throw;
             }
         }
 
@@ -455,6 +461,7 @@ namespace TaskTrayTrac
                 IsMenuShown = true;
                 FormTicket frm = new FormTicket( Option.SelectedAccount.ProjectName );
                 DialogResult result = frm.ShowDialog();
+                frm.Dispose();
                 if( result == DialogResult.OK )
                 {
                     StartUpdateTicket();

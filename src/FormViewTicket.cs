@@ -144,6 +144,7 @@ namespace TaskTrayTrac
             FormTicket ticketForm = new FormTicket(Option.SelectedAccount.ProjectName);
 
             DialogResult Result = ticketForm.ShowDialog();
+            ticketForm.Dispose();
             
             if (Result == DialogResult.OK)
             {
@@ -177,6 +178,7 @@ namespace TaskTrayTrac
             FormTicket ticketForm = new FormTicket(SelectTicket, Option.SelectedAccount.ProjectName);
 
             DialogResult Result = ticketForm.ShowDialog();
+            ticketForm.Dispose();
 
             if (Result == DialogResult.OK)
             {
